@@ -708,6 +708,7 @@ public class BoardInitialisation : MonoBehaviour
                     // the new board, since the new board keeps its own moveColor.
                     setColour();
                     board.GetComponent<BoardInitialisation>().setColor(getColor());
+                    board.GetComponent<BoardInitialisation>().setAi(aiHardness);
                 }
 
             }
@@ -792,6 +793,10 @@ public class BoardInitialisation : MonoBehaviour
                         }
                         else
                         {
+                            // Neither side can move: the board that stays keeps the count, so that
+                            // later clicks only show the screen.
+                            invalidCount++;
+                            board.GetComponent<BoardInitialisation>().invalidCount = invalidCount;
                             noMovesScreenOn();
                             resetCellColor(board);
                             setCellColor(board);
@@ -822,6 +827,7 @@ public class BoardInitialisation : MonoBehaviour
                 if (possibleMoves.Count == 0)
                 {
                     invalidCount++;
+                    board.GetComponent<BoardInitialisation>().invalidCount = invalidCount;
                     noMovesScreenOn();
                     Destroy(this.transform.gameObject);
                 }
@@ -933,10 +939,6 @@ public class BoardInitialisation : MonoBehaviour
                         leafChange = false;
                     }
 
-                    // Switches the side to move for the next level down.
-                    setColour();
-                    level++;
-
                     if (ultimateCheck)
                     {
                         leafChange = false;
@@ -946,6 +948,9 @@ public class BoardInitialisation : MonoBehaviour
                     // the child count, all are done and the search goes back up.
                     if (parent.getCounter() != parent.getChildren().Count)
                     {
+                        // Switches the side to move for the next level down.
+                        setColour();
+                        level++;
                         parent = parent.getChildren()[parent.getCounter()];
                         // A child starts with its parent's alpha and beta bounds.
                         parent.setAlpha(parent.getParent().getAlpha());
@@ -1024,7 +1029,8 @@ public class BoardInitialisation : MonoBehaviour
         if ((node.getCounter() == node.getChildren().Count) && (node.getParent() == null))
         {
             //як ход изпълнявам
-            int currentBest = -10000;
+            // Starts below the -20000 of a child never scored, so such a child can still be chosen.
+            int currentBest = -20001;
             // -600 and -6000 mark "nothing chosen". With no children, index stays -600 and the
             // read below throws.
             int index = -600, indexMove = -6000;
@@ -1194,18 +1200,16 @@ public class BoardInitialisation : MonoBehaviour
                 {
                     color[1]++;
                 }
-                // At level 1 the value and the side switch are inside the loop, so the colour read
-                // alternates cell by cell, and the last call decides the value.
-                if ((getColor() == 1))//white
-                {
-                    node.changeValue(color[0]);//black
-                }
-                else if ((getColor() == 2))//black
-                {
-                    node.changeValue(color[1]);//white
-                }
-                setColour();
             }
+            if ((getColor() == 1))//white
+            {
+                node.changeValue(color[0]);//black
+            }
+            else if ((getColor() == 2))//black
+            {
+                node.changeValue(color[1]);//white
+            }
+            setColour();
         }
         else if (aiHardness == 2)
         {
