@@ -27,13 +27,17 @@ public class GameTests
         Assert.Equal(new[] { 19, 26, 37, 44 }, Board.Green(scene));
     }
 
-    [Fact]
-    public void ClickOnAHighlightedCellPlaysBlackThenTheComputersReply()
+    [Theory]
+    [InlineData("........" + "........" + "........" + "...WB..." + "...BW..." + "........" + "........" + "........", 19)]
+    // Enclosed white runs in all eight directions of 27, one of them two long.
+    [InlineData("........" + ".B.B.B.." + "..WWW..." + ".BW.WWB." + "..WWW..." + ".B.B.B.." + "........" + "......BW", 27)]
+    public void ClickOnAHighlightedCellPlaysBlackThenTheComputersReply(string start, int click)
     {
         GameScene scene = new GameScene();
-        string afterBlack = Board.Play(Board.Disks(scene), 19, 'B');
+        Board.Set(start);
+        string afterBlack = Board.Play(start, click, 'B');
 
-        Assert.Null(scene.Run("click 19"));
+        Assert.Null(scene.Run("click " + click));
 
         string after = Board.Disks(scene);
         int reply = Enumerable.Range(0, 64).Single(i => afterBlack[i] == '.' && after[i] != '.');
