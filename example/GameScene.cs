@@ -17,7 +17,7 @@ public class GameScene
 {
     public readonly GameObject player, mainCamera, mainMenu, selectScreen, pauseScreen, noMovesScreen, decoration;
     public readonly Text noMovesText;
-    readonly GameObject blackDisk, whiteDisk;
+    readonly GameObject blackDisk;
     readonly Dictionary<string, (GameObject button, Action press)> buttons = new Dictionary<string, (GameObject, Action)>();
 
     public GameScene()
@@ -26,7 +26,7 @@ public class GameScene
         GameObject cell = EngineLoop.Prefab("Cell");
         cell.tag = "CellTag";
         blackDisk = EngineLoop.Prefab("Black disk");
-        whiteDisk = EngineLoop.Prefab("White disk");
+        GameObject whiteDisk = EngineLoop.Prefab("White disk");
         CellBehaviour cellScript = cell.AddComponent<CellBehaviour>();
         cellScript.blackDisk = blackDisk;
         cellScript.whiteDisk = whiteDisk;
@@ -167,7 +167,7 @@ public class GameScene
     {
         Transform cell = LiveBoard.transform.GetChild(index);
         foreach (Transform disk in cell)
-            return disk.gameObject.name.StartsWith(blackDisk.name) ? 'B' : disk.gameObject.name.StartsWith(whiteDisk.name) ? 'W' : '?';
+            return disk.gameObject.name.StartsWith(blackDisk.name) ? 'B' : 'W';
         return cell.GetComponent<Renderer>().material.color.Equals(Color.green) ? '*' : '.';
     }
 
