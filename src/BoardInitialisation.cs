@@ -886,6 +886,8 @@ public class BoardInitialisation : MonoBehaviour
     /// </summary>
     public void computerMove(GameObject board)
     {
+        // The search moves board along the tree, so a retry starts again from the live position.
+        GameObject liveBoard = board;
         board = Instantiate(board);
         // Every copied board is found by its name prefix at the end and destroyed; ROOT and CHILD_
         // are the names checked there.
@@ -973,15 +975,19 @@ public class BoardInitialisation : MonoBehaviour
         }
         catch
         {
-            // Any error in the search retries it one level shallower. At depth 0 it gives up and
-            // computerMoveId keeps its earlier value.
+            // Any error in the search retries it one level shallower, from the live position with
+            // the search state reset. At depth 0 it gives up and computerMoveId keeps its earlier
+            // value.
             if(depth != 0)
             {
                 depth--;
+                run = true;
+                ultimateCheck = false;
+                leafChange = false;
                 possibleMoves.Clear();
                 setColor(initialColor);
-                genPossibleMoves(board);
-                computerMove(board);
+                genPossibleMoves(liveBoard);
+                computerMove(liveBoard);
             }
             else
             {

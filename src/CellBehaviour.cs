@@ -84,9 +84,10 @@ public class CellBehaviour : MonoBehaviour
     public void destroyChilds()
     {
         try { 
-        foreach (Transform child in this.transform)
+        // From the last child down, since each DestroyImmediate shifts the children after it.
+        for (int i = this.transform.childCount - 1; i >= 0; i--)
             {
-                GameObject.DestroyImmediate(child.gameObject);
+                GameObject.DestroyImmediate(this.transform.GetChild(i).gameObject);
             }
         }catch(System.Exception e)
         {

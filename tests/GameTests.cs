@@ -59,6 +59,18 @@ public class GameTests
     }
 
     [Fact]
+    public void ClearingACellRemovesEveryDiskOnIt()
+    {
+        GameScene scene = new GameScene();
+        CellBehaviour cell = GameScene.LiveBoard.transform.GetChild(27).GetComponent<CellBehaviour>();
+        cell.spawnADisk(2, 27);
+
+        cell.destroyChilds();
+
+        Assert.Equal('.', scene.Symbol(27));
+    }
+
+    [Fact]
     public void WhiteWithoutAMovePassesAndBlackMovesAgain()
     {
         GameScene scene = new GameScene();

@@ -162,6 +162,8 @@ namespace UnityEngine
         /// <summary>Throws on any index outside the children, negative ones too.</summary>
         public Transform GetChild(int index) => children[index];
 
+        public int childCount => children.Count;
+
         /// <summary>Moves along the object's own axes.</summary>
         public void Translate(Vector3 translation) => position = position + rotation * translation;
 
