@@ -27,7 +27,7 @@ public class BoardInitialisation : MonoBehaviour
                 for (int k = 0; k < 8; k++)//width
                 {
                     Vector3 pos = new Vector3(i, 0, k);
-                    GameObject tempCell = Instantiate(cell, pos, Quaternion.identity, transform);
+                    Instantiate(cell, pos, Quaternion.identity, transform);
                 }
             }
             foreach (Transform child in transform)
@@ -59,19 +59,15 @@ public class BoardInitialisation : MonoBehaviour
             }
             foreach (int i in possibleMoves)
             {
-                Color color = Color.green;
-                transform.GetChild(i).GetComponent<Renderer>().material.color = color;
+                transform.GetChild(i).GetComponent<Renderer>().material.color = Color.green;
             }
                
         }
-        
-        Ray screenRay = Camera.main.ScreenPointToRay(Input.mousePosition);
     }
 
     public int getColor()
     {
-        int temp = moveColor;
-        return temp;
+        return moveColor;
     }
     public void setColour()
     {
@@ -89,13 +85,12 @@ public class BoardInitialisation : MonoBehaviour
         moveColor = color;
     }
 
-    public GameObject move(int index, bool actualMove, GameObject board)
+    public GameObject move(int currentIndex, bool actualMove, GameObject board)
     {
             // Each call works on a fresh copy of the board passed in, so a probe never changes the
             // caller's board; the copy is returned only when this is a real move that captured
             // something.
             board = Instantiate(board);
-            int currentIndex = index;
 
             // An occupied cell is never a move: the copy is destroyed and returned as is. Unity
             // treats a destroyed object as null, so callers must not rely on it.
@@ -1262,8 +1257,7 @@ public class BoardInitialisation : MonoBehaviour
     public HashSet<int> getPossibleMoves()
     {
         // Returns the set itself, not a copy; callers changing it change this board's state.
-        HashSet<int> hs = possibleMoves;
-        return hs;
+        return possibleMoves;
     }
     public void setPossibleMoves(HashSet<int> possible)
     {
@@ -1279,8 +1273,7 @@ public class BoardInitialisation : MonoBehaviour
         {
             foreach (int i in possibleMoves)
             {
-                Color color = Color.white;
-                board.transform.GetChild(i).GetComponent<Renderer>().material.color = color;
+                board.transform.GetChild(i).GetComponent<Renderer>().material.color = Color.white;
             }
         }
     }
@@ -1300,8 +1293,7 @@ public class BoardInitialisation : MonoBehaviour
     {
         foreach (int i in possibleMoves)
         {
-            Color color = Color.green;
-            board.transform.GetChild(i).GetComponent<Renderer>().material.color = color;
+            board.transform.GetChild(i).GetComponent<Renderer>().material.color = Color.green;
         }
     }
     /// <summary>
@@ -1339,8 +1331,7 @@ public class BoardInitialisation : MonoBehaviour
         {
             foreach (int i in possibleMoves)
             {
-                Color color = Color.white;
-                transform.GetChild(i).GetComponent<Renderer>().material.color = color;
+                transform.GetChild(i).GetComponent<Renderer>().material.color = Color.white;
             }
         }
     }

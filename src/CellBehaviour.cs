@@ -65,7 +65,7 @@ public class CellBehaviour : MonoBehaviour
             float height = 0.2f;
       
             Vector3 disc_position = new Vector3(q, height, w);
-            GameObject clone = Instantiate(this.whiteDisk, disc_position, Quaternion.identity, this.transform);
+            Instantiate(this.whiteDisk, disc_position, Quaternion.identity, this.transform);
         }else if (color == 2)//black
         {
             int q = position / 8;
@@ -73,7 +73,7 @@ public class CellBehaviour : MonoBehaviour
             float height = 0.2f;
          
             Vector3 disc_position = new Vector3(q, height, w);
-            GameObject clone = Instantiate(this.blackDisk, disc_position, Quaternion.identity, this.transform);
+            Instantiate(this.blackDisk, disc_position, Quaternion.identity, this.transform);
         }
         
     }

@@ -10,7 +10,6 @@ namespace UnityEngine
         // Set by the host for one frame; the frame loop releases them at its end.
         public static readonly HashSet<string> heldKeys = new HashSet<string>();
         public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        public static Vector3 mousePosition;
 
         public static bool GetKey(string name) => heldKeys.Contains(name);
         public static bool GetKey(KeyCode key) => heldKeys.Contains(key.ToString().ToLowerInvariant());

@@ -180,11 +180,6 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        /// <summary>The camera on the active object tagged MainCamera.</summary>
-        public static Camera main => GameObject.FindWithTag("MainCamera")?.GetComponent<Camera>();
-
-        /// <summary>A ray from the camera along its forward axis.</summary>
-        public Ray ScreenPointToRay(Vector3 position) => new Ray(transform.position, transform.rotation * Vector3.forward);
     }
 
     public class Renderer : Component
