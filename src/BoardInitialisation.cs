@@ -97,18 +97,18 @@ public class BoardInitialisation : MonoBehaviour
             if (board != null && !board.transform.GetChild(currentIndex).GetComponent<CellBehaviour>().getTaken())
             {
 
-                int hedsColor = 0;
+                int opponentColor = 0;
                 bool flag = false;
 
-                // hedsColor is the opponent's colour, i.e. the disks that can be captured; 1 and 2
-                // are the two sides and 0 is an empty cell.
-                if (moveColor == 1) //set color and head color
+                // The opponent's disks are the ones that can be captured; 1 and 2 are the two sides
+                // and 0 is an empty cell.
+                if (moveColor == 1) //set opponent color
                 {
-                    hedsColor = 2;
+                    opponentColor = 2;
                 }
                 else
                 {
-                    hedsColor = 1;
+                    opponentColor = 1;
                 }
 
                 // The disk is placed at once so the scans below can compare against its colour; if
@@ -136,8 +136,8 @@ public class BoardInitialisation : MonoBehaviour
                 {
                     // Cells are numbered row by row, 8 per row, so index / 8 is the row and row *
                     // 8 its first cell; for index 29 the row is 3 and the scan stops at cell 24.
-                    int value = currentIndex / 8;
-                    int lowerBound = value * 8;
+                    int row = currentIndex / 8;
+                    int lowerBound = row * 8;
 
                     trinket.Add(currentIndex);
 
@@ -145,7 +145,7 @@ public class BoardInitialisation : MonoBehaviour
                     // reach GetChild(-1).
                     for (int i = currentIndex; i > lowerBound; i--)
                     {
-                        if (board.transform.GetChild(i - 1).GetComponent<CellBehaviour>().getColor() == hedsColor)
+                        if (board.transform.GetChild(i - 1).GetComponent<CellBehaviour>().getColor() == opponentColor)
                         {
                             trinket.Add(i - 1);
                         }
@@ -218,7 +218,7 @@ public class BoardInitialisation : MonoBehaviour
                     // The check stops one short of upperBound because it reads i + 1.
                     for (int i = currentIndex; i < upperBound - 1; i++)
                     {
-                        if (board.transform.GetChild(i + 1).GetComponent<CellBehaviour>().getColor() == hedsColor)
+                        if (board.transform.GetChild(i + 1).GetComponent<CellBehaviour>().getColor() == opponentColor)
                         {
                             trinket.Add(i + 1);
                         }
@@ -284,7 +284,7 @@ public class BoardInitialisation : MonoBehaviour
                         // in the list; flipping it twice has the same result.
                         trinket.Add(currentIndex);
 
-                        if (board.transform.GetChild(i - 8).GetComponent<CellBehaviour>().getColor() == hedsColor)
+                        if (board.transform.GetChild(i - 8).GetComponent<CellBehaviour>().getColor() == opponentColor)
                         {
                             trinket.Add(i - 8);
                         }
@@ -345,7 +345,7 @@ public class BoardInitialisation : MonoBehaviour
                     {
                         trinket.Add(currentIndex);
 
-                        if (board.transform.GetChild(i + 8).GetComponent<CellBehaviour>().getColor() == hedsColor)
+                        if (board.transform.GetChild(i + 8).GetComponent<CellBehaviour>().getColor() == opponentColor)
                         {
                             trinket.Add(i + 8);
                         }
@@ -413,7 +413,7 @@ public class BoardInitialisation : MonoBehaviour
                         {
 
                             // Up-left is 9 cells back: one row up and one column left.
-                            if (board.transform.GetChild(i - 9).GetComponent<CellBehaviour>().getColor() == hedsColor)
+                            if (board.transform.GetChild(i - 9).GetComponent<CellBehaviour>().getColor() == opponentColor)
                             {
                                 trinket.Add(i - 9);
                             }
@@ -483,7 +483,7 @@ public class BoardInitialisation : MonoBehaviour
                             (i == 15) || (i == 23) || (i == 31) || (i == 39) || (i == 47) || (i == 55) ||
                             (i == 62) || (i == 61) || (i == 60) || (i == 59) || (i == 58) || (i == 57) || (i == 56)))
                         {
-                            if (board.transform.GetChild(i + 8 + 1).GetComponent<CellBehaviour>().getColor() == hedsColor)
+                            if (board.transform.GetChild(i + 8 + 1).GetComponent<CellBehaviour>().getColor() == opponentColor)
                             {
                                 trinket.Add(i + 8 + 1);
                             }
@@ -555,7 +555,7 @@ public class BoardInitialisation : MonoBehaviour
                             && !(i == 57) && !(i == 58) && !(i == 59) && !(i == 60) && !(i == 61) && !(i == 62)))
                         {
                             // Down-left is 7 cells on: one row down and one column left.
-                            if (board.transform.GetChild(i + 8 - 1).GetComponent<CellBehaviour>().getColor() == hedsColor)
+                            if (board.transform.GetChild(i + 8 - 1).GetComponent<CellBehaviour>().getColor() == opponentColor)
                             {
                                 trinket.Add(i + 8 - 1);
                             }
@@ -625,7 +625,7 @@ public class BoardInitialisation : MonoBehaviour
                             (i == 15) || (i == 23) || (i == 31) || (i == 39) || (i == 47) || (i == 55) || (i == 63)))
                         {
                             // Up-right is 7 cells back: one row up and one column right.
-                            if (board.transform.GetChild(i - 8 + 1).GetComponent<CellBehaviour>().getColor() == hedsColor)
+                            if (board.transform.GetChild(i - 8 + 1).GetComponent<CellBehaviour>().getColor() == opponentColor)
                             {
                                 trinket.Add(i - 8 + 1);
                             }

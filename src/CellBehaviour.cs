@@ -60,19 +60,19 @@ public class CellBehaviour : MonoBehaviour
 
             // Board index maps row-major to world coordinates: position 19 gives x 2, z 3. The
             // position is world space even though the disc is parented.
-            int q = position / 8;
-            int w = position % 8;
+            int row = position / 8;
+            int column = position % 8;
             float height = 0.2f;
       
-            Vector3 disc_position = new Vector3(q, height, w);
+            Vector3 disc_position = new Vector3(row, height, column);
             Instantiate(this.whiteDisk, disc_position, Quaternion.identity, this.transform);
         }else if (color == 2)//black
         {
-            int q = position / 8;
-            int w = position % 8;
+            int row = position / 8;
+            int column = position % 8;
             float height = 0.2f;
          
-            Vector3 disc_position = new Vector3(q, height, w);
+            Vector3 disc_position = new Vector3(row, height, column);
             Instantiate(this.blackDisk, disc_position, Quaternion.identity, this.transform);
         }
         
