@@ -278,7 +278,7 @@ public class BoardInitialisation : MonoBehaviour
                 {
                     // Moving up one row is 8 cells back. On the top row i - 8 is out of range,
                     // GetChild throws, and the catch ends this direction.
-                    for (int i = currentIndex; i >= 0; i = i - 7 - 1)
+                    for (int i = currentIndex; i >= 0; i = i - 8)
                     {
                         // The placed cell is added on every step, so it can appear more than once
                         // in the list; flipping it twice has the same result.
@@ -341,7 +341,7 @@ public class BoardInitialisation : MonoBehaviour
                 {
                     // On the bottom row i + 8 is past 63, GetChild throws, and the catch ends this
                     // direction.
-                    for (int i = currentIndex; i < 64; i = i + 7 + 1)
+                    for (int i = currentIndex; i < 64; i = i + 8)
                     {
                         trinket.Add(currentIndex);
 
