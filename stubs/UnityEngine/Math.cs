@@ -1,4 +1,4 @@
-// Stand-in for Unity's vector, rotation, colour and ray types (UnityEngine), so the game's scripts
+// Stand-in for Unity's vector, rotation and colour types (UnityEngine), so the game's scripts
 // run outside Unity; it is not the engine. Only what the scripts and the host example use.
 using System;
 using System.Globalization;
